@@ -1,0 +1,40 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+
+/// <summary>
+/// Reveals each string one more character every Speed seconds.
+/// </summary>
+public class textAnimation : MonoBehaviour 
+{
+	public Text TextArea;
+	
+	int stringIndex;
+	int CharIndex;
+	public string[] Strings;
+	public float Speed = 0.1f;
+	
+	
+	void Start () 
+	{
+		StartCoroutine ("DisplayTimer");
+	}
+	void Update () 
+	{
+	}
+	IEnumerator DisplayTimer()
+	{
+		while (true) 
+		{
+			yield return new WaitForSeconds (Speed);
+			
+			// The <= check lets Substring reach the full length, so the last character appears.
+			// stringIndex never changes, so only Strings[0] is shown.
+			if (CharIndex <= Strings [stringIndex].Length) 
+			{
+				TextArea.text = Strings [stringIndex].Substring (0, CharIndex);
+				CharIndex++;
+			}
+		}
+	}
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the water effect only while inside a trigger tagged "watr"; Stay keeps it on.
+/// </summary>
+public class water : MonoBehaviour 
+{
+	public GameObject waterr;
+	// Use this for initialization
+	void Start () 
+	{
+	
+	}
+	void  OnTriggerEnter (Collider Col){
+		if (Col.tag  == "watr" ) 
+		{
+			waterr.SetActive (true);
+		}
+	}
+	void  OnTriggerStay (Collider Coll)
+	{
+		if (Coll.tag  == "watr" ) 
+		{
+			waterr.SetActive (true);
+		}
+	}
+	void  OnTriggerExit (Collider Colll){
+		if (Colll.tag  == "watr" ) 
+		{
+			waterr.SetActive (false);
+		}
+	}
+}
