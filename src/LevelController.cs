@@ -214,8 +214,8 @@ public class LevelController : MonoBehaviour {
 			// again.
 			if (FirstCompletion == true) 
 			{
-				// level_number stops at 20, but endpoint and Start only handle 0..19.
-				if(PlayerPrefs.GetInt("level_number") <20)
+				// level_number stops at 19, the last level.
+				if(PlayerPrefs.GetInt("level_number") <19)
 				{
 					PlayerPrefs.SetInt("level_number",PlayerPrefs.GetInt("level_number")+1);
 				}

@@ -47,11 +47,11 @@ public class timer : MonoBehaviour
 
 			//I Convert Seconds in to Minutes
 			float minutes = Mathf.Floor (timeLeft / 60);
-			// Integer division and remainder: 75 gives minutes 1 and seconds 15. Seconds are not
-			// zero-padded, so 65 shows "1:5".
+			// Integer division and remainder: 75 gives minutes 1 and seconds 15. Seconds get two
+			// digits, so 65 shows "1:05".
 			float seconds = timeLeft % 60;
 
-            countdownText.text = minutes + ":" + seconds;
+            countdownText.text = minutes + ":" + seconds.ToString ("00");
 			// This runs every frame once time is out and decrease stays true, so both coroutines
 			// are started again on each frame.
 			if (timeLeft <= 0 && decrease == true) 

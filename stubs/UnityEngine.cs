@@ -297,7 +297,7 @@ namespace UnityEngine
 			foreach (var r in routines.ToArray ())
 				if (r.owner.destroyed)
 					routines.Remove (r);
-				else if (r.frame < frame && r.at <= clock) {
+				else if (r.frame < frame && r.at <= clock + 1e-6) { // float frame times fall just short of the wait
 					routines.Remove (r);
 					if (r.method != null)
 						Call (r.owner, r.method);
