@@ -138,7 +138,6 @@ namespace UnityEngine
 				value?.children.Add (this);
 			}
 		}
-		public int childCount => children.Count;
 		public Transform GetChild (int index) => children [index];
 
 		public void LookAt (Transform target)
