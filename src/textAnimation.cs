@@ -29,11 +29,16 @@ public class textAnimation : MonoBehaviour
 			yield return new WaitForSeconds (Speed);
 			
 			// The <= check lets Substring reach the full length, so the last character appears.
-			// stringIndex never changes, so only Strings[0] is shown.
+			// Then the next string starts from its first character; the last one stays shown.
 			if (CharIndex <= Strings [stringIndex].Length) 
 			{
 				TextArea.text = Strings [stringIndex].Substring (0, CharIndex);
 				CharIndex++;
+			}
+			else if (stringIndex < Strings.Length - 1)
+			{
+				stringIndex++;
+				CharIndex = 0;
 			}
 		}
 	}

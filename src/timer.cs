@@ -31,6 +31,7 @@ public class timer : MonoBehaviour
 		void Start () 
 		{
 		timerstart = false;
+		decrease = true;
 		Time.timeScale = 1;
 			StartCoroutine ("LoseTime");
             AudioListener.volume = 1;
@@ -52,12 +53,12 @@ public class timer : MonoBehaviour
 			float seconds = timeLeft % 60;
 
             countdownText.text = minutes + ":" + seconds.ToString ("00");
-			// This runs every frame once time is out and decrease stays true, so both coroutines
-			// are started again on each frame.
+			// Runs once when time is out: decrease turns false, and the countdown stops at zero.
 			if (timeLeft <= 0 && decrease == true) 
 			{
+				decrease = false;
 				StartCoroutine ("timeupp");
-				StartCoroutine ("LoseTime");
+				StopCoroutine ("LoseTime");
 				AudioListener.volume = 0;
 				timeup.SetActive (true);
 				time.SetActive (true);

@@ -114,8 +114,11 @@ namespace UnityEngine
 		public void StartCoroutine (string methodName)
 		{
 			if (Engine.Call (this, methodName) is IEnumerator routine)
-				Engine.Resume (new Engine.Routine { owner = this, routine = routine });
+				Engine.Resume (new Engine.Routine { owner = this, routine = routine, method = methodName });
 		}
+
+		public void StopCoroutine (string methodName) =>
+			Engine.routines.RemoveAll (r => r.owner == this && r.routine != null && r.method == methodName);
 
 		public void Invoke (string methodName, float time) =>
 			Engine.routines.Add (new Engine.Routine { owner = this, method = methodName, at = Engine.clock + time, frame = Engine.frame });
@@ -298,7 +301,7 @@ namespace UnityEngine
 					routines.Remove (r);
 				else if (r.frame < frame && r.at <= clock + 1e-6) { // float frame times fall just short of the wait
 					routines.Remove (r);
-					if (r.method != null)
+					if (r.routine == null)
 						Call (r.owner, r.method);
 					else
 						Resume (r);

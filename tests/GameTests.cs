@@ -240,6 +240,7 @@ public class GameTests
 		Do ("wait 3");
 		Assert.True (clock.failpanel.activeSelf);
 		Assert.Equal (0.001f, Time.timeScale);
+		Assert.Equal ("0:00", clock.countdownText.text);
 	}
 
 	[Fact]
