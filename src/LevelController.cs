@@ -122,7 +122,7 @@ public class LevelController : MonoBehaviour {
 		}
 		failValue = 0;
 		PlayerPrefs.SetInt("FailCount", failValue);
-		CarEndpoint = GetComponent<endpoint>() as endpoint;
+		CarEndpoint = GetComponent<endpoint>();
 		// CubeNum must already hold the level's first cube index, so endpoint.Start has to run
 		// before this Start.
 		active = PlayerPrefs.GetInt("CubeNum");
