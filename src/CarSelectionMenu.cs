@@ -69,21 +69,21 @@ public class CarSelectionMenu : MonoBehaviour
 		// isnextclick keeps the previous choice.
 		PlayerPrefs.SetInt ("ModleNum" , 0);
 		}
-		int ln1 = PlayerPrefs.GetInt ("level_number");
-		int ln2 = PlayerPrefs.GetInt ("levelCount");
+		int levelNumber = PlayerPrefs.GetInt ("level_number");
+		int levelCount = PlayerPrefs.GetInt ("levelCount");
 		// "levelCount" only ever grows: it takes the played level number when that is higher, so
 		// replaying an early level never re-locks later ones.
-		if (ln2 < ln1)
+		if (levelCount < levelNumber)
 		{
-			PlayerPrefs.SetInt ("levelCount", ln1);
+			PlayerPrefs.SetInt ("levelCount", levelNumber);
 		}
-		int Lemrk = PlayerPrefs.GetInt ("levelCount");
-		// Lemrk indexes Levelbtn directly, so Levelbtn needs at least levelCount + 1 entries or
-		// this throws.
-		Levelbtn[Lemrk].GetComponent<UnityEngine.UI.Image>().color = Color.yellow;
+		int highestLevel = PlayerPrefs.GetInt ("levelCount");
+		// highestLevel indexes Levelbtn directly, so Levelbtn needs at least levelCount + 1
+		// entries or this throws.
+		Levelbtn[highestLevel].GetComponent<UnityEngine.UI.Image>().color = Color.yellow;
 		// Unlocks every level button from 0 up to and including the highest reached one, and hides
 		// child 0 of each.
-		for (int i=0; i<=Lemrk; i++) 
+		for (int i=0; i<=highestLevel; i++) 
 		{
 			Levelbtn [i].interactable = true;
 			Levelbtn [i].transform.GetChild (0).gameObject.SetActive (false);
