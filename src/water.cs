@@ -17,15 +17,15 @@ public class water : MonoBehaviour
 			waterr.SetActive (true);
 		}
 	}
-	void  OnTriggerStay (Collider Coll)
+	void  OnTriggerStay (Collider Col)
 	{
-		if (Coll.tag  == "watr" ) 
+		if (Col.tag  == "watr" ) 
 		{
 			waterr.SetActive (true);
 		}
 	}
-	void  OnTriggerExit (Collider Colll){
-		if (Colll.tag  == "watr" ) 
+	void  OnTriggerExit (Collider Col){
+		if (Col.tag  == "watr" ) 
 		{
 			waterr.SetActive (false);
 		}
